@@ -16,12 +16,14 @@ static class Play
 	}
 
 	/// <summary>From a fresh install through the map screen and Loading into the level.</summary>
-	public static PlayArea Level(int map, int level, string taxi = "0")
+	public static string Level(int map, int level, params string[] before)
 	{
 		Host.Start();
-		Run("set MyTaxi " + taxi, "set Map" + map + "UnlockLevel " + level, "set Map2UnlockLevelPrice 0", "load ChooseLevel");
-		Run(map == 2 ? "RightClick" : "frames 1", "PlayClick", "frames 50");
-		return Find<PlayArea>("MainCamera");
+		Run(before);
+		Run("set Map" + map + "UnlockLevel " + level, "load ChooseLevel");
+		if (map == 2)
+			Run("set Map2UnlockLevelPrice 0", "RightClick");
+		return Run("PlayClick", "frames 50");
 	}
 
 	public static T Find<T>(string name) where T : Component
@@ -29,12 +31,22 @@ static class Play
 		return GameObject.Find(name).GetComponent<T>();
 	}
 
+	public static PlayArea Area { get { return Find<PlayArea>("MainCamera"); } }
 	public static Level Spots { get { return Find<Level>("MainCamera"); } }
+	public static GameObject Taxi { get { return GameObject.FindGameObjectWithTag("PlayerCar"); } }
 
 	/// <summary>Stops on the active spot facing yaw and waits for the passenger's walk.</summary>
 	public static string Stop(float yaw, int frames = 240)
 	{
 		Run("drive spot " + yaw);
 		return Run("frames " + frames);
+	}
+
+	/// <summary>Reaches every spot of the level, as the passengers' walks do, and waits for the pay.</summary>
+	public static string Complete()
+	{
+		for (int i = Spots.LevelParkingPlace.Count; i > 0; i--)
+			Spots.PlusCurrentPlace();
+		return Run("frames 60");
 	}
 }

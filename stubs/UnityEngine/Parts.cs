@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's plain parts: cameras, lights, textures, materials, the skybox,
-// audio, animation, gizmos and RectTransform. They render and play nothing; sounds, and the lines
-// and spheres gizmos draw, go to Engine.Report.
+// audio, animation, gizmos and RectTransform. They render and play nothing; sounds, animations, and
+// the lines and spheres gizmos draw, go to Engine.Report.
 namespace UnityEngine
 {
 	public class Camera : Behaviour
@@ -52,9 +52,14 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		string clip;
-		public void Play(string animation) { clip = animation; }
-		public void CrossFade(string animation) { clip = animation; }
+		public void Play(string animation) { CrossFade(animation); }
 		public bool IsPlaying(string name) { return clip == name; }
+
+		public void CrossFade(string animation)
+		{
+			clip = animation;
+			Engine.Report.Add("animation " + gameObject.name + ": " + animation);
+		}
 	}
 
 	public static class Gizmos
