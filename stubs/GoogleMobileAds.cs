@@ -1,13 +1,13 @@
 // Stand-in for the Google Mobile Ads plug-in (an ad service). It serves no ads: every load reports
-// AdFailedToLoad and no interstitial is ever loaded. Banners remember whether they are shown, and
-// showing or hiding one goes to Engine.Report.
+// AdFailedToLoad and no interstitial is ever loaded. Showing or hiding a banner goes to
+// Engine.Report.
 using System;
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
 {
 	public enum AdPosition { Top, Bottom }
-	public enum Gender { Unknown, Male, Female }
+	public enum Gender { Male }
 
 	public class AdSize
 	{
@@ -50,19 +50,16 @@ namespace GoogleMobileAds.Api
 	public class BannerView : Ad
 	{
 		readonly AdPosition position;
-		public bool Shown;
 
 		public BannerView(string adUnitId, AdSize size, AdPosition position) { this.position = position; }
 
 		public void Show()
 		{
-			Shown = true;
 			Engine.Report.Add("ad banner " + position + " shown");
 		}
 
 		public void Hide()
 		{
-			Shown = false;
 			Engine.Report.Add("ad banner " + position + " hidden");
 		}
 	}

@@ -99,10 +99,10 @@ namespace UnityEngine
 				Physics.Step();
 			}
 			Each("Update");
-			foreach (Routine r in routines.ToArray())
-				if (!r.stopped && Ready(r))
-					Step(r);
 			routines.RemoveAll(r => r.stopped || !r.owner || !r.owner.gameObject.activeInHierarchy);
+			foreach (Routine r in routines.ToArray())
+				if (!r.stopped && r.owner && Ready(r))
+					Step(r);
 			Each("LateUpdate");
 			keys.Clear();
 			foreach (KeyValuePair<Object, float> d in destroys.ToArray())
@@ -372,8 +372,8 @@ namespace UnityEngine
 	/// <summary>Opens no connection: every request ends at once with an error.</summary>
 	public class WWW
 	{
-		public readonly string url, error;
-		public WWW(string url) { this.url = url; error = "no connection to " + url; }
+		public readonly string error;
+		public WWW(string url) { error = "no connection to " + url; }
 	}
 
 	public static class PlayerPrefs

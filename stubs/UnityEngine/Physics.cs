@@ -14,7 +14,6 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public bool enabled = true;
 		public bool isTrigger;
 		public Vector3 size = Vector3.one;
 
@@ -46,7 +45,6 @@ namespace UnityEngine
 	public struct WheelHit
 	{
 		public Collider collider;
-		public Vector3 point;
 	}
 
 	public struct RaycastHit
@@ -77,7 +75,6 @@ namespace UnityEngine
 				{
 					best = top;
 					hit.collider = c;
-					hit.point = new Vector3(p.x, top, p.z);
 				}
 			}
 			return hit.collider;
@@ -94,7 +91,7 @@ namespace UnityEngine
 			foreach (GameObject go in Engine.objects)
 				if (go.activeInHierarchy)
 					foreach (Component c in go.components)
-						if (c is Collider && ((Collider)c).enabled && !c.destroyed)
+						if (c is Collider && !c.destroyed)
 							all.Add((Collider)c);
 			return all;
 		}
