@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Text;
 using HedgehogTeam.EasyTouch;
@@ -52,8 +53,10 @@ public static class Host
 					PlayerPrefs.SetInt(words[1], int.Parse(words[2]));
 					break;
 				case "drive":
-					Drive(words[1], words.Length > 2 ? float.Parse(words[2]) : 0);
+					Drive(words[1], words.Length > 2 ? float.Parse(words[2]) : 0, words.Length > 3 ? float.Parse(words[3]) : 0);
 					break;
+				case "show":
+					return Show(words[1]);
 				case "gizmos":
 					Engine.DrawGizmos();
 					break;
@@ -110,15 +113,57 @@ public static class Host
 		return false;
 	}
 
-	/// <summary>The player's driving: the taxi put at rest on the active spot or a named object.</summary>
-	static void Drive(string target, float yaw)
+	/// <summary>The player's driving: the taxi put on the active spot or a named object, moving at speed km/h
+	/// along its heading (negative for reversing).</summary>
+	static void Drive(string target, float yaw, float speed)
 	{
 		GameObject taxi = GameObject.FindGameObjectWithTag("PlayerCar");
 		Level level = GameObject.Find("MainCamera").GetComponent<Level>();
 		Vector3 to = target == "spot" ? level.LevelParkingPlace[level.CurrentPlace].transform.position : GameObject.Find(target).transform.position;
 		taxi.transform.position = new Vector3(to.x, Scenes.RoadY, to.z);
 		taxi.transform.rotation = Quaternion.Euler(0, yaw, 0);
-		taxi.GetComponent<Rigidbody>().velocity = Vector3.zero;
+		// A hundredth of a km/h over, as the HUD cuts off the fraction that float rounding may lose.
+		taxi.GetComponent<Rigidbody>().velocity = taxi.transform.rotation * Vector3.forward * ((speed + Math.Sign(speed) * 0.01f) / 3.6f);
+	}
+
+	/// <summary>What the editor's inspector shows of an object: its place, facing and each component's public fields.</summary>
+	static string Show(string name)
+	{
+		GameObject go = GameObject.Find(name);
+		if (!go)
+			return "no object " + name + "\n";
+		StringBuilder s = new StringBuilder(name + " at " + go.transform.position + " facing " + go.transform.eulerAngles.y.ToString("0.#") + "\n");
+		foreach (Component part in go.GetComponentsInChildren<Component>())
+		{
+			if (part.gameObject != go)
+				continue;
+			s.Append("  " + part.GetType().Name + (part is Behaviour ? " enabled " + ((Behaviour)part).enabled : "") + ":");
+			foreach (FieldInfo field in part.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+				if (field.DeclaringType != typeof(UnityEngine.Object) && field.DeclaringType != typeof(Behaviour))
+					s.Append(" " + field.Name + " " + Value(field.GetValue(part)) + ";");
+			s.Append("\n");
+		}
+		return s.ToString();
+	}
+
+	static string Value(object value)
+	{
+		if (value is Component)
+			return (Component)value ? ((Component)value).gameObject.name : "-";
+		if (value is UnityEngine.Object)
+			return (UnityEngine.Object)value ? ((UnityEngine.Object)value).name : "-";
+		if (value is Vector2)
+			return "(" + ((Vector2)value).x + ", " + ((Vector2)value).y + ")";
+		if (value is Quaternion)
+			return ((Quaternion)value).eulerAngles.ToString();
+		if (value is System.Collections.IEnumerable && !(value is string))
+		{
+			List<string> items = new List<string>();
+			foreach (object item in (System.Collections.IEnumerable)value)
+				items.Add(Value(item));
+			return "[" + string.Join(", ", items) + "]";
+		}
+		return value == null ? "-" : value.ToString();
 	}
 
 	/// <summary>The scene, each enabled canvas with what it shows, then what happened.</summary>
