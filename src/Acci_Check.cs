@@ -2,10 +2,11 @@ using UnityEngine;
 
 /// <summary>
 /// Trigger on a child of an AI car. It stops the parent car while a player or AI car is inside and
-/// lets it go again on exit.
+/// lets it go again once the last one has left.
 /// </summary>
 public class Acci_Check : MonoBehaviour {
 	private AI_Car PC;
+	private int CarsInside;
 	// Use this for initialization
 	void Start ()
 	{
@@ -17,6 +18,7 @@ public class Acci_Check : MonoBehaviour {
 
 		if(other.gameObject.tag=="PlayerCar")
 		{
+			CarsInside++;
 
 			if(PC.gameObject.activeSelf)
 			{
@@ -34,6 +36,7 @@ public class Acci_Check : MonoBehaviour {
 			}
 
 		}else if(other.gameObject.tag=="AI_Car"){
+			CarsInside++;
 
 			if(PC.gameObject.activeSelf)
 			{
@@ -56,7 +59,7 @@ public class Acci_Check : MonoBehaviour {
 	void OnTriggerExit(Collider other){
 		if(other.gameObject.tag=="AI_Car" || other.gameObject.tag=="PlayerCar")
 		{
-			if(PC.gameObject.activeSelf)
+			if(--CarsInside == 0 && PC.gameObject.activeSelf)
 			{
 				PC.GetComponent<Rigidbody>().velocity=Vector3.zero;
 				// Only brakes are released here; motor torque is left for AI_Car to set again once

@@ -165,12 +165,12 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void FinishingLevelFifteenStartsTheMapOver()
+	public void FinishingLevelFifteenStartsTheMapOverWithEveryLevelOpen()
 	{
 		Play.Level(1, 15);
 		Play.Complete();
 		Assert.Equal(1, PlayerPrefs.GetInt("Map1Level"));
-		Assert.Equal(1, PlayerPrefs.GetInt("Map1UnlockLevel"));
+		Assert.Equal(15, PlayerPrefs.GetInt("Map1UnlockLevel"));
 	}
 
 	[Fact]
