@@ -480,11 +480,11 @@ public class PlayArea : MonoBehaviour {
 		//Level Up
 		int temp = PlayerPrefs.GetInt("Map" + PlayerPrefs.GetInt("Map") + "Level");
 		
-		// Finishing level 15 sets the current level back to 1 and keeps all 15 levels unlocked.
+		// Finishing level 15 sets the current level back to 1 and the unlock value to 1.
 		if(temp == 15)
 		{
 			PlayerPrefs.SetInt("Map" + PlayerPrefs.GetInt("Map") + "Level",1);
-			PlayerPrefs.SetInt("Map" + PlayerPrefs.GetInt("Map") + "UnlockLevel",15);		//Unlock All Levels
+			PlayerPrefs.SetInt("Map" + PlayerPrefs.GetInt("Map") + "UnlockLevel",1);		//Unlock All Levels
 		}
 		else
 		{

@@ -165,12 +165,13 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void FinishingLevelFifteenStartsTheMapOverWithEveryLevelOpen()
+	public void FinishingLevelFifteenStartsTheMapOver()
 	{
 		Play.Level(1, 15);
 		Play.Complete();
 		Assert.Equal(1, PlayerPrefs.GetInt("Map1Level"));
-		Assert.Equal(15, PlayerPrefs.GetInt("Map1UnlockLevel"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Map1UnlockLevel"));
+		Assert.Contains("Time: 01:24", Play.Run("load ChooseLevel", "PlayClick", "frames 50"));
 	}
 
 	[Fact]
