@@ -4,7 +4,7 @@ using Xunit;
 public class FlowTests
 {
 	[Fact]
-	public void Job12_LoadingSetsTheTimeFillsTheBarAndOpensTheLevel()
+	public void LoadingSetsTheTimeFillsTheBarAndOpensTheLevel()
 	{
 		Host.Start();
 		Play.Run("set Map1UnlockLevel 3", "load ChooseLevel");

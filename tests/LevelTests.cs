@@ -7,7 +7,7 @@ using Xunit;
 public class LevelTests
 {
 	[Fact]
-	public void Job13_LevelStartLaysTheSpotsPlacesTheChosenTaxiAndSetsTheMapLook()
+	public void LevelStartLaysTheSpotsPlacesTheChosenTaxiAndSetsTheMapLook()
 	{
 		string start = Play.Level(1, 1, "set MyTaxi 2", "set TaxiSpeedLevel2 2", "set TaxiBrakeLevel2 1");
 		GameObject taxi = Play.Taxi;
@@ -59,7 +59,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job14_StoppingOnThePickupFacingRightTakesThePassengerAWrongHeadingShowsTheHint()
+	public void StoppingOnThePickupFacingRightTakesThePassengerAWrongHeadingShowsTheHint()
 	{
 		Play.Level(1, 1);
 		GameObject taxi = Play.Taxi;
@@ -124,7 +124,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job15_StoppingOnTheDropOffSendsThePassengerToADropPoint()
+	public void StoppingOnTheDropOffSendsThePassengerToADropPoint()
 	{
 		Play.Level(1, 5);
 		Play.Stop(90);
@@ -141,7 +141,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job16_TheLastDropOffPaysTheBonusesAndOpensTheNextLevel()
+	public void TheLastDropOffPaysTheBonusesAndOpensTheNextLevel()
 	{
 		Play.Level(1, 1);
 		Play.Stop(270);
@@ -193,7 +193,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job17_TimeOutFreezesTheGameAndBuyingTimeGoesOn()
+	public void TimeOutFreezesTheGameAndBuyingTimeGoesOn()
 	{
 		Play.Level(1, 1);
 		string over = Play.Run("frames 5100");
@@ -235,7 +235,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job18_PauseFreezesTheClockAndResumeGoesOn()
+	public void PauseFreezesTheClockAndResumeGoesOn()
 	{
 		Play.Level(1, 1);
 		string paused = Play.Run("PauseClick");
@@ -253,7 +253,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job19_HornSoundsWhileHeldAndHeadlightsToggle()
+	public void HornSoundsWhileHeldAndHeadlightsToggle()
 	{
 		Play.Level(1, 1);
 		RCC_CarControllerV3 car = Play.Taxi.GetComponent<RCC_CarControllerV3>();
@@ -270,7 +270,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job20_RestartReloadsTheLevelAndHomeOpensTheMenu()
+	public void RestartReloadsTheLevelAndHomeOpensTheMenu()
 	{
 		Play.Level(1, 1);
 		int level = SceneManager.GetActiveScene().handle;
@@ -286,7 +286,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job20_AfterMapOneContinueShowsTheUnlockAlertOnceAndOkOpensTheMaps()
+	public void AfterMapOneContinueShowsTheUnlockAlertOnceAndOkOpensTheMaps()
 	{
 		Play.Level(1, 14);
 		Play.Complete();
@@ -299,7 +299,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job21_SkipCostsFiftyCoinsOrAsksForMore()
+	public void SkipCostsFiftyCoinsOrAsksForMore()
 	{
 		Play.Level(1, 1);
 		Assert.Contains("[SkipAlert]", Play.Run("SkipClick"));

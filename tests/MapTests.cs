@@ -4,7 +4,7 @@ using Xunit;
 public class MapTests
 {
 	[Fact]
-	public void Job8_MapsShowLockedWithPriceOrOpenWithLevelAndTheBanner()
+	public void MapsShowLockedWithPriceOrOpenWithLevelAndTheBanner()
 	{
 		Host.Start();
 		string maps = Play.Run("load ChooseLevel");
@@ -20,7 +20,7 @@ public class MapTests
 	}
 
 	[Fact]
-	public void Job9_ArrowsAndSwipesTurnTheCarouselAndTheMiddleMapPlays()
+	public void ArrowsAndSwipesTurnTheCarouselAndTheMiddleMapPlays()
 	{
 		Host.Start();
 		Play.Run("load ChooseLevel");
@@ -37,7 +37,7 @@ public class MapTests
 	}
 
 	[Fact]
-	public void Job10_PlayingAMapOpensLoadingOrTheRightAlert()
+	public void PlayingAMapOpensLoadingOrTheRightAlert()
 	{
 		Host.Start();
 		Play.Run("load ChooseLevel", "RightClick");
@@ -54,7 +54,7 @@ public class MapTests
 	}
 
 	[Fact]
-	public void Job11_BuyingAMapTakesItsPriceAndOpensIt()
+	public void BuyingAMapTakesItsPriceAndOpensIt()
 	{
 		Host.Start();
 		Play.Run("set Map2UnlockLevel 1", "set TotalCash 6000", "load ChooseLevel", "RightClick", "PlayClick");

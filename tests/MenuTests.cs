@@ -4,7 +4,7 @@ using Xunit;
 public class MenuTests
 {
 	[Fact]
-	public void Job1_FirstLaunchWritesTheDefaultsAndShowsCoinsWheelAndMusic()
+	public void FirstLaunchWritesTheDefaultsAndShowsCoinsWheelAndMusic()
 	{
 		string menu = Host.Start();
 		Assert.Contains("[Menu] Music: music on; Tilt: unmarked; Buttons: unmarked; Wheel: marked; Coins: 500;", menu);
@@ -31,7 +31,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job2_SettingsOpenChooseTheControlsAndClose()
+	public void SettingsOpenChooseTheControlsAndClose()
 	{
 		Host.Start();
 		Assert.Contains("[Setting]", Play.Run("SettingClick"));
@@ -45,7 +45,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job3_MusicTurnsOffSilencingClicksAndOnAgain()
+	public void MusicTurnsOffSilencingClicksAndOnAgain()
 	{
 		Host.Start();
 		string off = Play.Run("musicOnOff");
@@ -60,7 +60,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job4_EscapeAsksToExitNoClosesYesQuits()
+	public void EscapeAsksToExitNoClosesYesQuits()
 	{
 		Host.Start();
 		Assert.Contains("[ExitAlert] Message: Do you want to exit?", Play.Run("key Escape"));
@@ -72,7 +72,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job5_PrivacyRateUsAndMoreGamesOpenTheirPages()
+	public void PrivacyRateUsAndMoreGamesOpenTheirPages()
 	{
 		Host.Start();
 		Assert.Contains("open URL http://studio.example/privacy_policy.php", Play.Run("PrivacyPolicyClick"));
@@ -81,7 +81,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job6_CoinShopOpensBuysUnpaidAndGoesBackOnEveryScreen()
+	public void CoinShopOpensBuysUnpaidAndGoesBackOnEveryScreen()
 	{
 		Host.Start();
 		string shop = Play.Run("SettingClick", "ShopClick");
@@ -117,7 +117,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job7_PlayOpensTheTaxiChoiceAndTheMapScreenGoesBackToIt()
+	public void PlayOpensTheTaxiChoiceAndTheMapScreenGoesBackToIt()
 	{
 		Host.Start();
 		Assert.Contains("scene ChooseTaxi", Play.Run("PlayClick"));
@@ -127,7 +127,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job28_BannersShowAndHideAndAnUnloadedInterstitialIsNotShown()
+	public void BannersShowAndHideAndAnUnloadedInterstitialIsNotShown()
 	{
 		Host.Start();
 		Assert.Contains("ad banner Top shown", Play.Run("showBTop"));

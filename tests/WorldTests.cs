@@ -4,7 +4,7 @@ using Xunit;
 public class WorldTests
 {
 	[Fact]
-	public void Job22_TheCameraFollowsSwingsRoundWhenReversingAndCyclesViews()
+	public void TheCameraFollowsSwingsRoundWhenReversingAndCyclesViews()
 	{
 		Play.Level(1, 1);
 		Transform taxi = Play.Taxi.transform;
@@ -29,7 +29,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void Job23_APoleHitByTheTaxiFallsOncePerHalfSecond()
+	public void APoleHitByTheTaxiFallsOncePerHalfSecond()
 	{
 		Play.Level(1, 1);
 		GameObject pole = GameObject.Find("CityPolls");
@@ -43,7 +43,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void Job24_TrafficDrivesItsPathStopsWhileACarIsInFrontAndGoesAgain()
+	public void TrafficDrivesItsPathStopsWhileACarIsInFrontAndGoesAgain()
 	{
 		Play.Level(1, 1);
 		AI_Car car = Play.Find<AI_Car>("TrafficCar");
@@ -76,7 +76,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void Job25_WheelMeshesTurnWithTheirColliders()
+	public void WheelMeshesTurnWithTheirColliders()
 	{
 		Play.Level(1, 1);
 		WheelCollider wheel = Play.Find<WheelCollider>("WheelFL");
@@ -89,14 +89,14 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void Job26_ButtonsScaleToTheScreen()
+	public void ButtonsScaleToTheScreen()
 	{
 		Play.Level(1, 1);
 		Assert.Equal(new Vector2(150, 120), Play.Find<RectTransform>("PauseButton").sizeDelta);
 	}
 
 	[Fact]
-	public void Job27_ThePathGizmoJoinsThePointsInOrder()
+	public void ThePathGizmoJoinsThePointsInOrder()
 	{
 		Play.Level(1, 1);
 		string drawn = Play.Run("gizmos");
