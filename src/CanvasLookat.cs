@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class CanvasLookat : MonoBehaviour {
 
-	GameObject foo;
+	GameObject mainCamera;
 
 	public RawImage Pic;
 	public Texture[] PicT;
@@ -11,7 +11,7 @@ public class CanvasLookat : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		foo=GameObject.FindGameObjectWithTag("MainCamera");
+		mainCamera=GameObject.FindGameObjectWithTag("MainCamera");
 		if(Male)
 		{
 			// A stored 0 means no pick yet, so choosing index 0 is not remembered and a later load
@@ -39,6 +39,6 @@ public class CanvasLookat : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		transform.LookAt(foo.transform);
+		transform.LookAt(mainCamera.transform);
 	}
 }

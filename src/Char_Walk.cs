@@ -67,16 +67,16 @@ public class Char_Walk : MonoBehaviour {
 
 			if(take==true)
 			{
-				GameObject cap =GameObject.FindGameObjectWithTag("PlayerCar");
-				if(cap)
+				GameObject taxi =GameObject.FindGameObjectWithTag("PlayerCar");
+				if(taxi)
 				{
-					cap.GetComponentInChildren<Animation>().Play("DoorClose");
-					cap.GetComponent<Rigidbody>().isKinematic=false;
+					taxi.GetComponentInChildren<Animation>().Play("DoorClose");
+					taxi.GetComponent<Rigidbody>().isKinematic=false;
 				}
-				GameObject foo =GameObject.FindGameObjectWithTag("MainCamera");
-				if(foo)
+				GameObject mainCamera =GameObject.FindGameObjectWithTag("MainCamera");
+				if(mainCamera)
 				{
-					foo.GetComponent<Level>().PlusCurrentPlace();
+					mainCamera.GetComponent<Level>().PlusCurrentPlace();
 				}
 				Destroy(gameObject);
 			}
@@ -86,16 +86,16 @@ public class Char_Walk : MonoBehaviour {
 		{
 			if(drop==true)
 			{
-				GameObject cap =GameObject.FindGameObjectWithTag("PlayerCar");
-				if(cap)
+				GameObject taxi =GameObject.FindGameObjectWithTag("PlayerCar");
+				if(taxi)
 				{
-					cap.GetComponentInChildren<Animation>().Play("DoorClose");
-					cap.GetComponent<Rigidbody>().isKinematic=false;
+					taxi.GetComponentInChildren<Animation>().Play("DoorClose");
+					taxi.GetComponent<Rigidbody>().isKinematic=false;
 				}
-				GameObject foo =GameObject.FindGameObjectWithTag("MainCamera");
-				if(foo)
+				GameObject mainCamera =GameObject.FindGameObjectWithTag("MainCamera");
+				if(mainCamera)
 				{
-					foo.GetComponent<Level>().PlusCurrentPlace();
+					mainCamera.GetComponent<Level>().PlusCurrentPlace();
 				}
 				Destroy(gameObject);
 			}

@@ -83,19 +83,19 @@ public class ChooseLevel : MonoBehaviour
 		}
 	}
 	void VolumeONOFF() {
-		int imgName = PlayerPrefs.GetInt("soundImage");
-		if (imgName != 1) {
-			GameObject Others = GameObject.Find("forSound");
-			BGSound BselecMc = Others.GetComponent<BGSound>();
-			BselecMc.bgPlay();
-			BselecMc.playAreaStop();
+		int sfx = PlayerPrefs.GetInt("soundImage");
+		if (sfx != 1) {
+			GameObject musicvolume = GameObject.Find("forSound");
+			BGSound volume = musicvolume.GetComponent<BGSound>();
+			volume.bgPlay();
+			volume.playAreaStop();
 		} 
 		else
 		{
-			GameObject Others = GameObject.Find("forSound");
-			BGSound BselecMc = Others.GetComponent<BGSound>();
-			BselecMc.bgStop();
-			BselecMc.playAreaStop();
+			GameObject musicvolume = GameObject.Find("forSound");
+			BGSound volume = musicvolume.GetComponent<BGSound>();
+			volume.bgStop();
+			volume.playAreaStop();
 			
 		}
 		
@@ -204,14 +204,14 @@ public class ChooseLevel : MonoBehaviour
 
     void ClickSound()
     {
-        int imgName1 = PlayerPrefs.GetInt("sound1");
-        if (imgName1 != 1)
+        int volume = PlayerPrefs.GetInt("sound1");
+        if (volume != 1)
         {
-            GameObject Clickclick = GameObject.Find("forSound");
-            if (Clickclick)
+            GameObject myBGSound = GameObject.Find("forSound");
+            if (myBGSound)
             {
-                BGSound FromBtnClick = Clickclick.GetComponent<BGSound>();
-                FromBtnClick.BTEffect();
+                BGSound SoundBt = myBGSound.GetComponent<BGSound>();
+                SoundBt.BTEffect();
             }
         }
     }

@@ -283,7 +283,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
 	private void ShowInterstitial(){
 
-		StartCoroutine (addIntertioal ());
+		StartCoroutine (addInterstitial ());
 
 
 	}
@@ -292,7 +292,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 	/// Waits 0.2 seconds before showing. If nothing has loaded yet, it checks the connection and
 	/// reloads both interstitials.
 	/// </summary>
-	private IEnumerator addIntertioal(){
+	private IEnumerator addInterstitial(){
 		yield return new WaitForSeconds(0.2f);
 
 		if (this.interstitial.IsLoaded()) {
@@ -306,12 +306,12 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
 	private void ShowInterstitialVideo(){
 
-		StartCoroutine (addIntertioalVideo ());
+		StartCoroutine (addInterstitialVideo ());
 
 
 	}
 
-	private IEnumerator addIntertioalVideo(){
+	private IEnumerator addInterstitialVideo(){
 
 		yield return new WaitForSeconds(0.2f);
 
