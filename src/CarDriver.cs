@@ -40,7 +40,7 @@ public class CarDriver : MonoBehaviour {
 	{
 		// Below speed 5 the stop check runs; at or above it the flag re-arms and the hint hides,
 		// so one stop triggers at most once.
-		if((int)GetComponent<RCC_CarControllerV3>().speed<5)
+		if(GetComponent<RCC_CarControllerV3>().speed<5)
 		{
 		// All four wheels must touch ground, and below all four must stand on the same tag, so a
 		// car half on a spot does nothing.
@@ -59,18 +59,18 @@ public class CarDriver : MonoBehaviour {
 					{
 						// The spot's heading is its parent's local Y angle less 90, compared with
 						// the car's Y angle in a window of plus or minus 20 degrees.
-						int jiao=(int) WheelHitFL.collider.gameObject.transform.parent.transform.localEulerAngles.y;
+						int spotAngle=(int) WheelHitFL.collider.gameObject.transform.parent.transform.localEulerAngles.y;
 						
-						jiao-=90;
-						int 	jiao1=(int) transform.localEulerAngles.y;
+						spotAngle-=90;
+						int 	carAngle=(int) transform.localEulerAngles.y;
 						
 						// A negative result is wrapped into 0..359: a parent at 30 gives -60, so
 						// the window is 280..320.
-						if(jiao<0)
+						if(spotAngle<0)
 						{
-							int chabu=360+jiao;
+							int heading=360+spotAngle;
 							
-							if(jiao1>(chabu-20)&&jiao1<(chabu+20) )
+							if(carAngle>(heading-20)&&carAngle<(heading+20) )
 							{
 								// A kinematic body holds the car still while the passenger walks;
 								// the passenger sets it back when it reaches its target.
@@ -84,9 +84,9 @@ public class CarDriver : MonoBehaviour {
 							{
 								TurnAround.enabled=true;
 							}
-						}else if(jiao==0)
+						}else if(spotAngle==0)
 						{
-							if(jiao1>340 || jiao1<20)
+							if(carAngle>340 || carAngle<20)
 							{
 								GetComponent<Rigidbody>().isKinematic=true;
 								GetComponentInChildren<Animation>().Play("DoorOpen");
@@ -99,9 +99,9 @@ public class CarDriver : MonoBehaviour {
 							}
 						}else
 						{
-							int chabu=jiao;
+							int heading=spotAngle;
 							
-							if(jiao1>(chabu-20)&&jiao1<(chabu+20) )
+							if(carAngle>(heading-20)&&carAngle<(heading+20) )
 							{
 								StartCoroutine("StartCharacterWalk");
 								GetComponent<Rigidbody>().isKinematic=true;
@@ -124,16 +124,16 @@ public class CarDriver : MonoBehaviour {
 				{
 					if(hited==true)
 					{
-						int jiao=(int) WheelHitFL.collider.gameObject.transform.parent.transform.localEulerAngles.y;
+						int spotAngle=(int) WheelHitFL.collider.gameObject.transform.parent.transform.localEulerAngles.y;
 						
-						jiao-=90;
-						int 	jiao1=(int) transform.localEulerAngles.y;
+						spotAngle-=90;
+						int 	carAngle=(int) transform.localEulerAngles.y;
 						
-						if(jiao<0)
+						if(spotAngle<0)
 						{
-							int chabu=360+jiao;
+							int heading=360+spotAngle;
 							
-							if(jiao1>(chabu-20)&&jiao1<(chabu+20) )
+							if(carAngle>(heading-20)&&carAngle<(heading+20) )
 							{
 								GetComponent<Rigidbody>().isKinematic=true;
 								GetComponentInChildren<Animation>().Play("DoorOpen");
@@ -145,9 +145,9 @@ public class CarDriver : MonoBehaviour {
 							{
 								TurnAround.enabled=true;
 							}
-						}else if(jiao==0)
+						}else if(spotAngle==0)
 						{
-							if(jiao1>340 || jiao1<20)
+							if(carAngle>340 || carAngle<20)
 							{
 								GetComponent<Rigidbody>().isKinematic=true;
 								GetComponentInChildren<Animation>().Play("DoorOpen");
@@ -160,9 +160,9 @@ public class CarDriver : MonoBehaviour {
 							}
 						}else
 						{
-							int chabu=jiao;
+							int heading=spotAngle;
 							
-							if(jiao1>(chabu-20)&&jiao1<(chabu+20) )
+							if(carAngle>(heading-20)&&carAngle<(heading+20) )
 							{
 								StartCoroutine("StartCharacterWalk1");
 								GetComponent<Rigidbody>().isKinematic=true;
@@ -196,10 +196,10 @@ public class CarDriver : MonoBehaviour {
 	IEnumerator StartCharacterWalk()
 	{
 		yield return new WaitForSeconds(0.3f);
-			GameObject Char=GameObject.FindGameObjectWithTag("Character");
-		if(Char)
+			GameObject passenger=GameObject.FindGameObjectWithTag("Character");
+		if(passenger)
 		{
-			Char.GetComponent<Char_Walk>().Come();
+			passenger.GetComponent<Char_Walk>().Come();
 			StopCoroutine("StartCharacterWalk");
 		}
 	}
@@ -214,9 +214,8 @@ public class CarDriver : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(0.3f);
 		Look.transform.parent=null;
-		int Temp=PlayerPrefs.GetInt("CharacterNo");
-		GameObject foo =Instantiate(Characters[Temp],Look.transform.localPosition,Look.transform.localRotation)as GameObject;
-		foo.GetComponent<Char_Walk>().Go();
+		GameObject passenger =Instantiate(Characters[PlayerPrefs.GetInt("CharacterNo")],Look.transform.localPosition,Look.transform.localRotation);
+		passenger.GetComponent<Char_Walk>().Go();
 		Look.transform.parent=transform;
 		StopCoroutine("StartCharacterWalk1");
 	}

@@ -13,13 +13,13 @@ public class GenerateCharacters : MonoBehaviour {
 		{
 			Temp=2;
 		}
-		GameObject foo =Instantiate(Characters[Temp])as GameObject;
-		foo.transform.parent=gameObject.transform;
+		GameObject character =Instantiate(Characters[Temp]);
+		character.transform.parent=gameObject.transform;
 		// The same index picks both the prefab and its spawn point, so Pos must be as long as
 		// Characters.
-		foo.transform.position=Pos[Temp].position;
-		foo.transform.localRotation=Quaternion.identity;
-			foo.transform.Rotate(0f,180f,0f);
+		character.transform.position=Pos[Temp].position;
+		character.transform.localRotation=Quaternion.identity;
+			character.transform.Rotate(0f,180f,0f);
 		PlayerPrefs.SetInt("CharacterNo",Temp);
 	}
 }

@@ -372,7 +372,7 @@ public class PlayArea : MonoBehaviour {
 		// Runs every frame, so the displayed speed and cash follow PlayerPrefs changes made by
 		// purchases or bonuses.
 		CarSpeed.text = ((int)UserTaxi[PlayerPrefs.GetInt("MyTaxi")].GetComponent<RCC_CarControllerV3>().speed).ToString();
-		CashText.text = ((int)PlayerPrefs.GetInt("TotalCash")).ToString();
+		CashText.text = PlayerPrefs.GetInt("TotalCash").ToString();
 
 		// GameWin also serves as "round over", so setting it on loss stops the countdown from
 		// running again.
